@@ -1,0 +1,7 @@
+/// <summary>
+/// The state of one running game.
+/// </summary>
+public class Game
+{
+	public World world;
+}
