@@ -301,7 +301,7 @@ public static class Tests
 		assert(n1->getConnectionPoint(0).p->distanceFromProducer == -1);
 		assert(n1->getConnectionPoint(1).p->distanceFromProducer == -1);
 		assert(n2->getConnectionPoint(0).p->distanceFromProducer == -1);
-		assert(n2->getConnectionPoint(0).p->distanceFromProducer == -1);
+		assert(n2->getConnectionPoint(1).p->distanceFromProducer == -1);
 
 		var n3 = world.get(NodeLogic.addNode(world, new()
 		{
@@ -323,9 +323,9 @@ public static class Tests
 		assert(n1->getConnectionPoint(0).p->distanceFromProducer == -1);
 		assert(n1->getConnectionPoint(1).p->distanceFromProducer == -1);
 		assert(n2->getConnectionPoint(0).p->distanceFromProducer == -1);
-		assert(n2->getConnectionPoint(0).p->distanceFromProducer == -1);
+		assert(n2->getConnectionPoint(1).p->distanceFromProducer == -1);
 		assert(n3->getConnectionPoint(0).p->distanceFromProducer == -1);
-		assert(n3->getConnectionPoint(0).p->distanceFromProducer == -1);
+		assert(n3->getConnectionPoint(1).p->distanceFromProducer == -1);
 	}
 
 	public static unsafe void testIsConsuming()

@@ -30,7 +30,7 @@ public class TweenLightIntensity : MonoBehaviour
 		// each frame.
 		tween = DOTween.To(slf => progress = slf, startingIntensity, 0, falloffTime);
 		tween.SetEase(ease);
-		// Kept alive after it finishes so Flash can rewind and replay it.
+		// Kept alive after it finishes so Flash can rewind and replay it; OnDestroy kills it.
 		tween.SetAutoKill(false);
 		tween.Play();
 	}
@@ -56,5 +56,10 @@ public class TweenLightIntensity : MonoBehaviour
 	void Update()
 	{
 		flasher.intensity = progress;
+	}
+
+	void OnDestroy()
+	{
+		tween.Kill();
 	}
 }

@@ -21,6 +21,7 @@ namespace DG.Tweening
 		float elapsed;
 		bool playing;
 		bool autoKill = true;
+		bool killed;
 		Ease ease;
 
 		internal Tween(Action<float> setter, float startValue, float endValue, float duration)
@@ -58,10 +59,17 @@ namespace DG.Tweening
 		}
 
 		/// <summary>
+		/// Stops it for good; the next update drops it.
+		/// </summary>
+		public void Kill() => killed = true;
+
+		/// <summary>
 		/// False once it has ended and is to be killed.
 		/// </summary>
 		internal bool advance(float deltaTime)
 		{
+			if (killed)
+				return false;
 			if (!playing)
 				return true;
 			elapsed = Math.Min(elapsed + deltaTime, duration);

@@ -11,7 +11,8 @@ namespace UnityEngine
 	public class Object
 	{
 		/// <summary>
-		/// Takes the component off its GameObject; it gets no more Awake or Update.
+		/// Takes the component off its GameObject; it gets no more Awake or Update, and OnDestroy if it
+		/// was awake.
 		/// </summary>
 		public static void Destroy(Object obj)
 		{
@@ -19,7 +20,8 @@ namespace UnityEngine
 			{
 				component.gameObject.components.Remove(component);
 				GameObject.pending.Remove(component);
-				GameObject.awake.Remove(component);
+				if (GameObject.awake.Remove(component))
+					GameObject.call(component, "OnDestroy");
 			}
 		}
 	}
@@ -77,7 +79,7 @@ namespace UnityEngine
 					call(component, "Update");
 		}
 
-		static void call(Component component, string name)
+		internal static void call(Component component, string name)
 		{
 			var method = component.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
 			method?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Unity.Mathematics;
 using UnityEngine;
 using UnityEngine.Splines;
@@ -39,6 +40,20 @@ public class BehaviourTests
 		near(new(-0.1f, 0, 0), knots[2].TangentIn);
 	}
 
+	/// <summary>
+	/// A flashing light whose component is destroyed once it has woken.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	static WeakReference destroyedFlash()
+	{
+		var owner = new GameObject();
+		owner.AddComponent<Light>();
+		var flash = owner.AddComponent<TweenLightIntensity>();
+		GameObject.runFrame(0);
+		UnityEngine.Object.Destroy(flash);
+		return new(flash);
+	}
+
 	[Fact]
 	public void theLightFlashesOnEachNewTrigger()
 	{
@@ -66,6 +81,13 @@ public class BehaviourTests
 		flash.Flash(1);
 		frames(1, 0.01f);
 		Assert.InRange(light.intensity, 1.9f, 2);
+
+		// A destroyed light's tween is let go, and the component with it.
+		var destroyed = destroyedFlash();
+		frames(1, 0.01f);
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
+		Assert.False(destroyed.IsAlive);
 	}
 
 	class Provider : MonoBehaviour, TooltipProvider
