@@ -233,7 +233,7 @@ public static class Tests
 				staticItemType = FluidPrototypeId.Spark,
 			},
 		}, allocator));
-		var producer2 = world.get(NodeLogic.addNode(world, new()
+		var consumer = world.get(NodeLogic.addNode(world, new()
 		{
 			new()
 			{
@@ -254,7 +254,7 @@ public static class Tests
 		}, allocator));
 		// Connections are made consumer-first and with argument order reversed, to show that
 		// direction comes from the producer and not from connect order.
-		NodeLogic.connect(world, producer2->getConnectionPoint(0), middle->getConnectionPoint(1));
+		NodeLogic.connect(world, consumer->getConnectionPoint(0), middle->getConnectionPoint(1));
 		NodeLogic.connect(world, middle->getConnectionPoint(0), producer1->getConnectionPoint(0));
 		NodeLogic.updateIfNeeded(world);
 		// Distance counts hops from the producer: output 0, first pipe point 1, its other side 2,
@@ -262,12 +262,12 @@ public static class Tests
 		assert(world.get(producer1->getConnectionPoint(0))->distanceFromProducer == 0);
 		assert(world.get(middle->getConnectionPoint(0))->distanceFromProducer == 1);
 		assert(world.get(middle->getConnectionPoint(1))->distanceFromProducer == 2);
-		assert(world.get(producer2->getConnectionPoint(0))->distanceFromProducer == 3);
+		assert(world.get(consumer->getConnectionPoint(0))->distanceFromProducer == 3);
 		// Only the two links are stored, each oriented producer to consumer, however connect was
 		// called.
 		assert(world.directedConnections.Count == 2);
 		assert(world.directedConnections.Contains(new(world, producer1->getConnectionPoint(0), middle->getConnectionPoint(0))));
-		assert(world.directedConnections.Contains(new(world, middle->getConnectionPoint(1), producer2->getConnectionPoint(0))));
+		assert(world.directedConnections.Contains(new(world, middle->getConnectionPoint(1), consumer->getConnectionPoint(0))));
 	}
 
 	public static unsafe void testUnsatisfiedIntermediates()
