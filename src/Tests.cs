@@ -179,7 +179,7 @@ public static class Tests
 	public static unsafe void testMakeASandwich()
 	{
 		var world = PiperMain.p.game.world = new();
-		var metalProducer = world.get(NodeLogic.addNode(world, new()
+		var sparkProducer = world.get(NodeLogic.addNode(world, new()
 		{
 			new()
 			{
@@ -187,7 +187,7 @@ public static class Tests
 				staticItemType = FluidPrototypeId.Spark,
 			},
 		}, allocator));
-		var metalProducer2 = world.get(NodeLogic.addNode(world, new()
+		var exoProducer = world.get(NodeLogic.addNode(world, new()
 		{
 			new()
 			{
@@ -208,14 +208,14 @@ public static class Tests
 				staticItemType = FluidPrototypeId.Exo,
 			},
 		}, allocator));
-		NodeLogic.connect(world, metalProducer->getConnectionPoint(0), assembly->getConnectionPoint(0));
+		NodeLogic.connect(world, sparkProducer->getConnectionPoint(0), assembly->getConnectionPoint(0));
 		NodeLogic.updateIfNeeded(world);
 		// A consumer with two inputs is satisfied only when every input is, even though one point
 		// already is.
 		assert(!assembly->satisfied);
 		assert(world.get(assembly->getConnectionPoint(0))->satisfied);
 		assert(!world.get(assembly->getConnectionPoint(1))->satisfied);
-		NodeLogic.connect(world, metalProducer2->getConnectionPoint(0), assembly->getConnectionPoint(1));
+		NodeLogic.connect(world, exoProducer->getConnectionPoint(0), assembly->getConnectionPoint(1));
 		NodeLogic.updateIfNeeded(world);
 		assert(assembly->satisfied);
 		assert(world.get(assembly->getConnectionPoint(0))->satisfied);
