@@ -28,7 +28,7 @@ public class TweenLightIntensity : MonoBehaviour
 
 		// progress runs from the starting intensity down to 0; Update copies it into the light
 		// each frame.
-		tween = DOTween.To(slf => progress = slf, startingIntensity, 0, falloffTime);
+		tween = DOTween.To(intensity => progress = intensity, startingIntensity, 0, falloffTime);
 		tween.SetEase(ease);
 		// Kept alive after it finishes so Flash can rewind and replay it; OnDestroy kills it.
 		tween.SetAutoKill(false);
